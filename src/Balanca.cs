@@ -69,9 +69,8 @@ namespace Balanca
                 // call time, including text copied by the user.
                 conteudoClipBoard = iData.GetData(DataFormats.Text).ToString();
                 // Two leading characters are dropped, so "AB0_-0,019" becomes "0_-0,019". Text of
-                // exactly two characters yields an empty string, not the zero reading. Only
-                // shorter text falls back to "0_0,000".
-                conteudoClipBoard = conteudoClipBoard.Length >= 2 ? conteudoClipBoard.Substring(2) : "0_0,000";
+                // two characters or fewer holds no reading and falls back to "0_0,000".
+                conteudoClipBoard = conteudoClipBoard.Length > 2 ? conteudoClipBoard.Substring(2) : "0_0,000";
             }
             else
             {

@@ -21,7 +21,7 @@ namespace Balanca.Tests
             Clipboard.Clear();
             Assert.Equal("0_0,000", balanca.ObtemDados(""));
 
-            Clipboard.SetText("A");
+            Clipboard.SetText("AB");
             Assert.Equal("0_0,000", balanca.ObtemDados(""));
         }
     }
